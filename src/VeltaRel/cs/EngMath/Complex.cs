@@ -208,7 +208,7 @@ namespace Agilent.TMFrameworkInternal
 		#endregion
 		#region IComparable Implementation
 
-		int System.IComparable.CompareTo(object obj)
+		public int CompareTo(object obj)
 		{
 			if (obj is Complex)
 			{
