@@ -224,7 +224,7 @@ namespace Agilent.TMFrameworkInternal
             {
                 if (m_mapType == MapType.Log)
                 {
-                    xData[i] = System.Math.Log10((xData[i - 1] + FrequencyBetweenPoints));
+                    xData[i] = (xData[i - 1] + FrequencyBetweenPoints);
                 }
                 else
                 {

@@ -17,6 +17,17 @@ namespace Agilent.TMFramework.Analysis.Tests
 		}
 
 		[Fact]
+		public void LogMapGivesFrequenciesAndTheirLogarithms()
+		{
+			Spectrum spectrum = new Spectrum(new Complex[] { 1, 2, 3 }, 10, 1000, MapType.Log);
+
+			Assert.Equal(new double[] { 10, 505, 1000 }, spectrum.GetXData());
+			Assert.Equal(1, spectrum.GetXValue(0), 12);
+			Assert.Equal(Math.Log10(505), spectrum.GetXValue(1), 12);
+			Assert.Equal(3, spectrum.GetXValue(2), 12);
+		}
+
+		[Fact]
 		public void ToStringGivesFrequenciesInEngineeringUnits()
 		{
 			CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
