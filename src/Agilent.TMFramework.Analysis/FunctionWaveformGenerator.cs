@@ -70,7 +70,7 @@ namespace Agilent.TMFrameworkInternal
 			{
 				if (value <= 0)
 				{
-					throw new ArgumentOutOfRangeException(ResMgr.GetString("ArgEx_FrequencyInvalid"));
+					throw new ArgumentOutOfRangeException("value", ResMgr.GetString("ArgEx_FrequencyInvalid"));
 				}
 				m_frequency = value;
 			}
@@ -104,7 +104,7 @@ namespace Agilent.TMFrameworkInternal
 			{
 				if (value < 1 || value > 1E6)
 				{
-					throw new ArgumentOutOfRangeException(ResMgr.GetString("ArgEx_NumberOfPointsInvalid"));
+					throw new ArgumentOutOfRangeException("value", ResMgr.GetString("ArgEx_NumberOfPointsInvalid"));
 				}
 				this.m_numberOfPoints = value;
 			}
@@ -228,6 +228,7 @@ namespace Agilent.TMFrameworkInternal
 			double s;
 			double u;
 			double step = TimeBetweenPoints;
+			double phase = m_phase;
 			switch (m_functionType)
 			{
 				case FunctionType.Sine:
@@ -249,11 +250,11 @@ namespace Agilent.TMFrameworkInternal
 					}
 					break;
 				case FunctionType.Square:
-					while (m_phase < 0) m_phase += twoPi;
+					while (phase < 0) phase += twoPi;
 					for (int i = 0; i < m_numberOfPoints; i++)
 					{
 						s = m_startTime + i * step;
-						u = (twoPi * m_frequency * s + m_phase) % twoPi;	//This is the time wrapped into one cycle - with phase 
+						u = (twoPi * m_frequency * s + phase) % twoPi;	//This is the time wrapped into one cycle - with phase 
 
 						yData[i] = m_amplitude * (Math.Sin(u) >= 0 ? 1 : -1.0) + m_dcOffset;
 					}
@@ -261,11 +262,11 @@ namespace Agilent.TMFrameworkInternal
 				case FunctionType.Triangle:
 					const double halfPeriod = pi / 2;
 					const double threeHalfPeriod = 3 * pi / 2;
-					while (m_phase < 0) m_phase += twoPi;
+					while (phase < 0) phase += twoPi;
 					for (int i = 0; i < m_numberOfPoints; i++)
 					{
 						s = m_startTime + i * step;
-						u = (twoPi * m_frequency * s + m_phase) % twoPi;	//This is the time wrapped into one cycle - with phase 
+						u = (twoPi * m_frequency * s + phase) % twoPi;	//This is the time wrapped into one cycle - with phase 
 
 						if (u < 0) u += twoPi;	//Wrap negative angles into the range 0 to 2*pi.
 
@@ -278,11 +279,11 @@ namespace Agilent.TMFrameworkInternal
 					}
 					break;
 				case FunctionType.PositiveRamp:
-					while (m_phase < 0) m_phase += twoPi;
+					while (phase < 0) phase += twoPi;
 					for (int i = 0; i < m_numberOfPoints; i++)
 					{
 						s = m_startTime + i * step;
-						u = (twoPi * m_frequency * s + m_phase + pi) % twoPi;	//This is the time wrapped into one cycle - with phase 
+						u = (twoPi * m_frequency * s + phase + pi) % twoPi;	//This is the time wrapped into one cycle - with phase 
 
 						if (u < 0) u += twoPi;	//Wrap negative angles into the range 0 to 2*pi.
 
@@ -290,11 +291,11 @@ namespace Agilent.TMFrameworkInternal
 					}
 					break;
 				case FunctionType.NegativeRamp:
-					 while (m_phase < 0) m_phase += twoPi;
+					 while (phase < 0) phase += twoPi;
 					for (int i = 0; i < m_numberOfPoints; i++)
 					{
 						s = m_startTime + i * step;
-						u = (twoPi * m_frequency * s + m_phase + pi) % twoPi;	//This is the time wrapped into one cycle - with phase 
+						u = (twoPi * m_frequency * s + phase + pi) % twoPi;	//This is the time wrapped into one cycle - with phase 
 
 						if (u < 0) u += twoPi;	//Wrap negative angles into the range 0 to 2*pi.
 

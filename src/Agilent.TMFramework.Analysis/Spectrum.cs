@@ -485,7 +485,7 @@ namespace Agilent.TMFrameworkInternal
             }
             int resultLen = spectrum1.Length + spectrum2.Length;
             Spectrum retSpectrum = new Spectrum(resultLen, spectrum1.StartFrequency,
-                                                       spectrum2.StopFrequency, spectrum1.m_mapType);
+                                                       spectrum1.StopFrequency + spectrum2.Length * spectrum1.FrequencyBetweenPoints, spectrum1.m_mapType);
             //
             // Now copy by value the data for the first spectrum
             //
@@ -514,7 +514,7 @@ namespace Agilent.TMFrameworkInternal
             if (array == null) throw new ArgumentNullException("array");
             int resultLen = spectrum.Length + array.Length;
             Spectrum retSpectrum = new Spectrum(resultLen, spectrum.StartFrequency,
-                                                       spectrum.StopFrequency, spectrum.m_mapType);
+                                                       spectrum.StopFrequency + array.Length * spectrum.FrequencyBetweenPoints, spectrum.m_mapType);
             //
             // Now copy by value the data for the first spectrum
             //

@@ -52,6 +52,7 @@ namespace Agilent.TMFramework.Analysis.Tests
 			Assert.Equal("1.50 - 2.25i", value.ToString("c2"));
 			Assert.Equal("1.50e+000 - 2.25e+000i", value.ToString("e2"));
 			Assert.Equal("2.7042 @ -0.9828 rad", value.ToString("P"));
+			Assert.Equal("12.35E+003 - 2.250E+000i", new Complex(12346, -2.25).ToString("M4"));
 			Assert.Equal("1.0000E+003 + 0.0000E+000i", new Complex(1000, 0).ToString("C"));
 			Assert.Equal("1,000.0 + 2.5i", new Complex(1000, 2.5).ToString("n1", CultureInfo.InvariantCulture));
 		}

@@ -48,6 +48,7 @@ namespace Agilent.TMFramework.Analysis.Tests
 		{
 			Assert.Equal(3, EngMath.Sqrt(9.0));
 			Assert.Equal(1024, EngMath.Pow(2.0, 10.0));
+			Assert.Equal(new Complex(0, 0), EngMath.Pow(new Complex(0, 0), new Complex(2, 0)));
 			Assert.Equal(2, EngMath.Log10(100.0), 12);
 			Assert.Equal(1, EngMath.Log(EngMath.Exp(1.0)), 12);
 			Assert.Equal(1, EngMath.Cot(Math.PI / 4), 12);

@@ -120,6 +120,8 @@ namespace Agilent.TMFramework.Analysis.Tests
 			Assert.Equal(new Complex[] { new Complex(1, 1), 2, 5, 6 }, joined.GetYData());
 			Assert.Equal(new double[] { 0, 10, 20, 30 }, joined.GetXData());
 			Assert.Equal(new Complex[] { new Complex(1, 1), 2, 7 }, Spectrum.Concat(a, new Complex[] { 7 }).GetYData());
+			Assert.Equal(new double[] { 0, 10, 20 }, Spectrum.Concat(a, new Complex[] { 7 }).GetXData());
+			Assert.Equal(new double[] { 0, 10, 20, 30 }, Spectrum.Concat(a, new Spectrum(new Complex[] { 5, 6 }, 100, 110)).GetXData());
 
 			Assert.True(a == a.Clone() && Spectrum.Equals(a, a.Clone()) && a.Equals((object)a.Clone()));
 			Assert.True(a != b && a != null && !(a == null));

@@ -354,6 +354,8 @@ namespace Agilent.TMFrameworkInternal
         /// <returns></returns>
         public static Complex Pow(Complex c1, Complex c2)
         {
+            if (c1.Real == 0 && c1.Imaginary == 0 && c2.Real > 0)
+                return new Complex(0, 0);
             Complex cc = Log(c1);
             cc *= c2;
             cc = Exp(cc);
@@ -1137,7 +1139,7 @@ namespace Agilent.TMFrameworkInternal
         /// <returns>A Complex number.</returns>
         public static double Asinh(double d)
         {
-            return (Math.Log(d + Math.Sqrt(1 + d * d)));
+            return Math.Asinh(d);
         }
 
         /// <summary>
@@ -1147,6 +1149,8 @@ namespace Agilent.TMFrameworkInternal
         /// <returns>A Complex number.</returns>
         public static Complex Asinh(Complex c)
         {
+            if (c.Real < 0)
+                return -Asinh(-c);
             return (Log(c + Sqrt((Complex)1 + c * c)));
         }
 

@@ -234,7 +234,7 @@ namespace Agilent.TMFrameworkInternal
 				return false;
 
 			Complex c = (Complex)obj;
-			return c == this;
+			return m_rval.Equals(c.Real) && m_ival.Equals(c.Imaginary);
 		}
 
 		public static bool Equals(Complex c1, Complex c2)
@@ -459,6 +459,9 @@ namespace Agilent.TMFrameworkInternal
 					f = (Char.IsUpper(s)) ? 'F' : 'f';
 				}
 			}
+
+			if (f == 'm' || f == 'M')
+				provider = EngineeringFormatter.Default;
 
 			string ret = string.Empty;
 			string numFormat;
