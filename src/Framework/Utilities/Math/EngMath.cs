@@ -457,11 +457,10 @@ namespace Agilent.TMFrameworkInternal
             }
             else
             {
-                real = (double)Math.Log(magnitude);
+                real = Math.Log(magnitude);
                 imaginary = Phase(c);
             }
-            Complex result = new Complex(real,imaginary);
-            return result;
+            return new Complex(real,imaginary);
         }
 
         /// <summary>
@@ -482,19 +481,19 @@ namespace Agilent.TMFrameworkInternal
         public static Complex Log10(Complex c)
         {
             double magnitude = Magnitude(c);
-            double imaginary, real;
+            double real, imaginary;
             if (magnitude == 0)
             {
-                imaginary = double.NaN;
                 real = double.NaN;
+                imaginary = double.NaN;
             }
             else
             {
-                imaginary = (double)Math.Log10(magnitude);
+                real = Math.Log10(magnitude);
                 double phase = Phase(c);
-                real = phase * Math.Log10(Math.E);
+                imaginary = phase * Math.Log10(Math.E);
             }
-            return new Complex(imaginary,real);
+            return new Complex(real,imaginary);
         }
 
         /// <summary>
@@ -576,8 +575,7 @@ namespace Agilent.TMFrameworkInternal
         /// <returns>The calculated cotangent</returns>
         public static double Cot(Double d)
         {
-            double cot = 1 / Math.Tan(d);
-            return cot;
+            return 1 / Math.Tan(d);
         }
 
         /// <summary>
@@ -587,8 +585,7 @@ namespace Agilent.TMFrameworkInternal
         /// <returns>A complex number</returns>
         public static Complex Cot(Complex c)
         {
-            Complex cot = (Complex)1 / Tan(c);
-            return cot;
+            return (Complex)1 / Tan(c);
         }
 
         /// <summary>
@@ -1118,8 +1115,7 @@ namespace Agilent.TMFrameworkInternal
         /// <returns>The calculated cotangent.</returns>
         public static double Coth(Double d)
         {
-            double coth = Math.Cosh(d) / Math.Sinh(d);
-            return coth;
+            return Math.Cosh(d) / Math.Sinh(d);
         }
 
         /// <summary>
