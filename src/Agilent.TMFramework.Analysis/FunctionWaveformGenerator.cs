@@ -153,7 +153,7 @@ namespace Agilent.TMFrameworkInternal
 
 				if (this.ExceptionOnAliasing == true)
 				{
-					if (System.Convert.ToDouble(this.NumberOfPoints) / (System.Convert.ToDouble(this.StopTime) - System.Convert.ToDouble(this.StartTime)) < 2.0 * System.Convert.ToDouble(this.Frequency))
+					if (this.NumberOfPoints / (this.StopTime - this.StartTime) < 2.0 * this.Frequency)
 					{
 						throw new InvalidOperationException(ResMgr.GetString("ArgEx_Aliasing"));
 					}
@@ -260,8 +260,8 @@ namespace Agilent.TMFrameworkInternal
 					}
 					break;
 				case FunctionType.Triangle:
-					const double halfPeriod = pi / 2;
-					const double threeHalfPeriod = 3 * pi / 2;
+					const double quarterCycle = pi / 2;
+					const double threeQuarterCycle = 3 * pi / 2;
 					while (phase < 0) phase += twoPi;
 					for (int i = 0; i < m_numberOfPoints; i++)
 					{
@@ -270,9 +270,9 @@ namespace Agilent.TMFrameworkInternal
 
 						if (u < 0) u += twoPi;	//Wrap negative angles into the range 0 to 2*pi.
 
-						if (u < halfPeriod)
+						if (u < quarterCycle)
 							yData[i] = m_amplitude * ((4 / twoPi) * u) + m_dcOffset;
-						else if (u > threeHalfPeriod)
+						else if (u > threeQuarterCycle)
 							yData[i] = m_amplitude * (-4 + (4 / twoPi) * u) + m_dcOffset;
 						else
 							yData[i] = m_amplitude * (2 - (4 / twoPi) * u) + m_dcOffset;
