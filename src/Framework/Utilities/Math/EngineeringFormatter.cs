@@ -81,7 +81,7 @@ namespace Agilent.TMFrameworkInternal
         /// </summary>
         /// <param name="format">
         /// The format string can denote SI format ("A" or "S") and the number of 
-        /// significant digits.7Significant digits are part of the format string. The
+        /// significant digits. Significant digits are part of the format string. The
         /// number of significant digits will get passed to the value's ToString method.
         /// Thus, the results will be those that the value would normally otput for the
         /// specified format ("M", "F"), but the way that you specify the number of
